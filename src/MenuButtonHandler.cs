@@ -1,0 +1,43 @@
+/*
+ * Menu buttons load the Main scene, start sing mode, or open a promo page after a half-second
+ * delay.
+ */
+using UnityEngine;
+using System.Collections;
+
+public class MenuButtonHandler : MonoBehaviour {
+
+	void Start () 
+	{		
+	}
+	
+	void Update () 
+	{		
+	}
+	
+	public void PlayDance()
+	{
+		Sounds.playClickSound = true;
+		Application.LoadLevel("Main");
+		Activities.activity = Activities.SING;
+	}
+	
+	public void PlayHongBao()
+	{
+		Sounds.playClickSound = true;
+		// Leaves Activities.activity unchanged, so Main starts in whatever mode was last set.
+		Application.LoadLevel("Main");
+	}
+	
+	public void More()
+	{		
+		Sounds.playClickSound = true;
+		StartCoroutine(GamePromo());
+	}
+	
+	IEnumerator GamePromo()
+	{
+		yield return new WaitForSeconds(.5f);
+		Application.OpenURL("http://www.promo.example/gamepromo2.html");
+	}
+}
