@@ -1,7 +1,7 @@
 /*
  * Creates a top banner and an interstitial at start, and shows the interstitial as soon as it
  * loads. Other scripts show or hide the banner by setting static flags that Update consumes.
- * Closing a replacement interstitial destroys it and loads another, and OnDestroy unsubscribes and
+ * Closing an interstitial destroys it and loads another, and OnDestroy unsubscribes and
  * destroys both ad objects.
  */
 using UnityEngine;
@@ -29,6 +29,7 @@ public class AdsController : MonoBehaviour {
 		
 		interstitial = new InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
 		interstitial.AdLoaded += HandleAdLoaded;
+		interstitial.AdClosed += HandleInterstitialAdClosed;
 		
 		AdRequest interstitialRequest = new AdRequest.Builder().Build();
 		interstitial.LoadAd(interstitialRequest);

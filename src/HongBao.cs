@@ -1,6 +1,6 @@
 /*
  * Destroys a falling envelope one second after it touches the ground or the sheep; touching the
- * sheep also scores it and plays sounds.
+ * sheep before the ground also scores it and plays sounds.
  */
 using UnityEngine;
 
@@ -16,6 +16,7 @@ public class HongBao : MonoBehaviour {
 			if(coll.gameObject.tag == "Ground")
 			{
 				Destroy(gameObject, 1f);
+				isHitGround = true;
 			}
 			
 			if(!isHitSheep && coll.gameObject.tag == "Sheep")

@@ -112,6 +112,7 @@ public class Main : MonoBehaviour {
 		if(clearText)
 		{
 			clearText = false;
+			textMessage.text = "";
 		}
 		
 		if(textMessage != null && Sounds.isSongPlaying)
