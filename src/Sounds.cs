@@ -58,13 +58,13 @@ public class Sounds : MonoBehaviour {
 				playXiniankuaileSound = false;
 				audio.PlayOneShot(xiniankuaileSound);
 			}
+		}
 
-			if(playLiondanceSound) {
-				playLiondanceSound = false;
-				stopLiondanceSound = false;
-				audio.PlayOneShot(liondanceSound);
-				StartCoroutine(LoopLionDanceSong());
-			}
+		if(playLiondanceSound) {
+			playLiondanceSound = false;
+			stopLiondanceSound = false;
+			audio.PlayOneShot(liondanceSound);
+			StartCoroutine(LoopLionDanceSong());
 		}
 
 		if(playPanelslideSound) {
