@@ -18,7 +18,7 @@ public static class Host
 	{
 		Scenes.Register();
 		Engine.LoadLevel(scene);
-		Engine.Frame(Step);
+		Frame();
 	}
 
 	public static string Do(string line)
@@ -30,15 +30,15 @@ public static class Host
 		{
 			case "wait" when Takes(1):
 				for (int frame = (int)Math.Round(numbers[0] / Step); frame > 0 && !Engine.quit; frame--)
-					Engine.Frame(Step);
+					Frame();
 				break;
 			case "touch" when Takes(2):
 				Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector3(numbers[0], numbers[1], 0) } };
-				Engine.Frame(Step);
+				Frame();
 				break;
 			case "back" when Takes(0):
 				Input.keyDown = KeyCode.Escape;
-				Engine.Frame(Step);
+				Frame();
 				break;
 			case "closead" when Takes(0):
 				if (!InterstitialAd.CloseShown())
@@ -50,7 +50,7 @@ public static class Host
 				if (script == null)
 					return "unknown command here: " + line;
 				Button(script, words[0]).Invoke(script, null);
-				Engine.Frame(Step);
+				Frame();
 				break;
 		}
 		return Status();
@@ -71,6 +71,15 @@ public static class Host
 				status += " | \"" + text + "\"";
 		}
 		return status;
+	}
+
+	// One frame; a scene that it loads shows its first frame too, before the player can act on it.
+	static void Frame()
+	{
+		string scene = Application.loadedLevelName;
+		Engine.Frame(Step);
+		if (Application.loadedLevelName != scene)
+			Engine.Frame(Step);
 	}
 
 	static MethodInfo Button(MonoBehaviour script, string name)
