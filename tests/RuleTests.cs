@@ -14,17 +14,18 @@ public class RuleTests
 		Play.Wait(.5f);
 		Assert.False(Main.gameOver);
 		TextScore.numHongbao = 400;
-		Assert.True(Play.Until(() => Main.gameOver, .1f));
-		Play.Wait(4.9f);
-		Assert.Equal("Main", Application.loadedLevelName);
-		Play.Wait(.2f);
-		Assert.Equal("LevelComplete", Application.loadedLevelName);
+		LevelCompleteOpensAfter(5);
 
 		Play.StartGame();
 		Main.currentLevel = 8;
 		TextScore.numHongbao = 1600;
+		LevelCompleteOpensAfter(10);
+	}
+
+	static void LevelCompleteOpensAfter(float seconds)
+	{
 		Assert.True(Play.Until(() => Main.gameOver, .1f));
-		Play.Wait(9.9f);
+		Play.Wait(seconds - .1f);
 		Assert.Equal("Main", Application.loadedLevelName);
 		Play.Wait(.2f);
 		Assert.Equal("LevelComplete", Application.loadedLevelName);
