@@ -1,6 +1,6 @@
 /*
- * Menu buttons load the Main scene, start sing mode, or open a promo page after a half-second
- * delay.
+ * Menu buttons load the Main scene in sing or envelope mode, or open a promo page after a
+ * half-second delay.
  */
 using UnityEngine;
 using System.Collections;
@@ -25,8 +25,8 @@ public class MenuButtonHandler : MonoBehaviour {
 	public void PlayHongBao()
 	{
 		Sounds.playClickSound = true;
-		// Leaves Activities.activity unchanged, so Main starts in whatever mode was last set.
 		Application.LoadLevel("Main");
+		Activities.activity = Activities.GAME;
 	}
 	
 	public void More()

@@ -27,7 +27,8 @@ public class JobTests
 	[Fact]
 	public void ACaughtEnvelopeScoresTenAndVanishesASecondLater()
 	{
-		Play.StartMain();
+		Play.Start();
+		Assert.StartsWith("Main | mode GAME | panel shown", Play.Do("PlayHongBao"));
 		string status = Play.Do("StartGame");
 		Bomb.startDropping = false;
 		Assert.Contains("mode GAME | panel hidden", status);

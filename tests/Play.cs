@@ -42,7 +42,7 @@ static class Play
 		Host.Start("Menu");
 	}
 
-	// The Main scene from the menu, in the mode the program starts with (IDLE).
+	// The Main scene from the menu, in envelope (GAME) mode before StartGame.
 	public static void StartMain()
 	{
 		Start();
