@@ -55,6 +55,7 @@ public class Bomb : MonoBehaviour {
 				Sounds.playCrashSound = true;
 				Sounds.playCrySound = true;
 				Sheep.state = 10;				
+				isHit = true;
 				Instantiate(explosion, transform.position, Quaternion.identity);
 				TextHeart.minusHeart = true;
 				Reset();
