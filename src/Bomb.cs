@@ -50,11 +50,11 @@ public class Bomb : MonoBehaviour {
 				Reset();
 			}
 			
-			if(Sheep.state != 10 && coll.gameObject.tag == "Sheep")
+			if(Sheep.state != Sheep.HIT_BOMB && coll.gameObject.tag == "Sheep")
 			{
 				Sounds.playCrashSound = true;
 				Sounds.playCrySound = true;
-				Sheep.state = 10;				
+				Sheep.state = Sheep.HIT_BOMB;				
 				isHit = true;
 				Instantiate(explosion, transform.position, Quaternion.identity);
 				TextHeart.minusHeart = true;

@@ -1,7 +1,8 @@
 /*
  * Turns UI button presses into sheep movement and scene actions. Press and release handlers set
- * held flags, and Update turns them into Sheep.state 7 or 8 each frame unless the sheep is dead.
- * StartGame starts play, and GoMenu resets state and returns to the menu after half a second.
+ * held flags, and Update turns them into Sheep.GO_LEFT or GO_RIGHT each frame unless the sheep
+ * is dead. StartGame starts play, and GoMenu resets state and returns to the menu after half a
+ * second.
  */
 using UnityEngine;
 using System.Collections;
@@ -52,7 +53,7 @@ public class MainButtonHandler : MonoBehaviour {
 	{
 		Sounds.playClickSound = true;		
 		if(!Sheep.isDead)
-			Sheep.state = 8;
+			Sheep.state = Sheep.GO_RIGHT;
 	}	
 	
 	public void GoMenu()
@@ -89,12 +90,12 @@ public class MainButtonHandler : MonoBehaviour {
 		
 		if(isGoLeft)
 		{
-			Sheep.state = 7;
+			Sheep.state = Sheep.GO_LEFT;
 		}
 		
 		if(isGoRight)
 		{
-			Sheep.state = 8;
+			Sheep.state = Sheep.GO_RIGHT;
 		}
 	}
 }

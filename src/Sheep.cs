@@ -61,7 +61,7 @@ public class Sheep : MonoBehaviour {
 		if(Sheep.state == Sheep.SING) {
 			danceTimer+=Time.deltaTime;
 			if(danceTimer > 0.8f) {
-				int num = Random.Range(0,Sheep.HIT_BOMB);
+				int num = Random.Range(0,10);
 				switch(num) {
 				case 0: Sheep.walk = true;
 					break;

@@ -132,7 +132,7 @@ public class Sounds : MonoBehaviour {
 		isSongPlaying = false;
 		Main.clearText = true;
 		Sounds.playSongGongXi = false;
-		Activities.activity = 1;
+		Activities.activity = Activities.IDLE;
 		Sheep.state =  Sheep.IDLE;
 		isSongPlaying = false;
 
@@ -148,7 +148,7 @@ public class Sounds : MonoBehaviour {
 	public static string GetCurrentSongName() {
 
 		switch(currentSong) {
-		case 1: return "GONG XI";
+		case GONGXI: return "GONG XI";
 		default: return "GONG XI";
 		}
 	}

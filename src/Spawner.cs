@@ -16,7 +16,7 @@ public class Spawner : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		if(startDropping && Activities.activity == 3 && !Main.gameOver) {
+		if(startDropping && Activities.activity == Activities.GAME && !Main.gameOver) {
 			hongbaotimer+=Time.deltaTime;
 			if(hongbaotimer > 1.5f) {
 				hongbaotimer = 0;
