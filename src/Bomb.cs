@@ -83,6 +83,6 @@ public class Bomb : MonoBehaviour {
 	{		
 		yield return new WaitForSeconds(0.6f);
 		isHit = false;		
-		transform.position = new Vector3(originalPos.x, originalPos.y, originalPos.z);
+		transform.position = originalPos;
 	}
 }

@@ -26,8 +26,7 @@ public class HongBao : MonoBehaviour {
 				Sounds.playCollectSound = true;
 				// Range gives 1 to 9, so each voice clip plays one time in nine and none plays six
 				// times in nine.
-				int rnd = Random.Range(1, 10);
-				switch(rnd)
+				switch(Random.Range(1, 10))
 				{
 					case 1:
 					{

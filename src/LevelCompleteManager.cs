@@ -70,8 +70,7 @@ public class LevelCompleteManager : MonoBehaviour {
 				{
 					best = score;
 					PlayerPrefs.SetFloat("HighScore", best);
-					GameObject _stars = Instantiate(stars, new Vector3(0, 1.5f, -8), Quaternion.identity) as GameObject;
-					Destroy(_stars, 5f);
+					Destroy(Instantiate(stars, new Vector3(0, 1.5f, -8), Quaternion.identity), 5f);
 					Sounds.playCollectSound = true;
 				}
 				

@@ -130,7 +130,7 @@ public class Main : MonoBehaviour {
 	{
 		// Waits the level number plus 3 seconds, capped at 10: level 1 waits 4 s, and level 7 and
 		// above wait 10 s.
-		float duration = (float)currentLevel + 3f;
+		float duration = currentLevel + 3f;
 		
 		if(duration > 10f)
 			duration = 10f;

@@ -52,7 +52,7 @@ public class Sheep : MonoBehaviour {
 		if(Sheep.reset) {
 			Sheep.reset = false;
 			isAnimationDiePlaying = isAnimationGotHitPlaying = false;
-			transform.position = new Vector3(originalPos.x, originalPos.y, originalPos.z);
+			transform.position = originalPos;
 			transform.eulerAngles = new Vector3(0,180,0);
 			Main.gameOver = false;
 			Sheep.state = Sheep.IDLE;
@@ -61,8 +61,7 @@ public class Sheep : MonoBehaviour {
 		if(Sheep.state == Sheep.SING) {
 			danceTimer+=Time.deltaTime;
 			if(danceTimer > 0.8f) {
-				int num = Random.Range(0,10);
-				switch(num) {
+				switch(Random.Range(0,10)) {
 				case 0: Sheep.walk = true;
 					break;
 				case 1: Sheep.handsup = true;
