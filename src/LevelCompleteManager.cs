@@ -15,7 +15,7 @@ public class LevelCompleteManager : MonoBehaviour {
 	
 	float incrementer = 5f;
 	
-	float scoreAnimate;
+	float stepTimer;
 	float animatedScore;
 	float score;
 	float best;
@@ -23,7 +23,7 @@ public class LevelCompleteManager : MonoBehaviour {
 	
 	AudioSource audioSource;
 	bool isLevelCleared;
-	bool isInterstitialCalled;
+	bool isCountUpDone;
 	
 	void Start () 
 	{	
@@ -53,19 +53,19 @@ public class LevelCompleteManager : MonoBehaviour {
 		{			
 			// Each step adds 0.5% of the score and needs more than 0.01 s, so the count-up takes
 			// about 200 steps whatever the score; for a score of 400, each step adds 2.
-			scoreAnimate += Time.deltaTime;			
-			if(scoreAnimate > 0.01f)
+			stepTimer += Time.deltaTime;			
+			if(stepTimer > 0.01f)
 			{
-				scoreAnimate = 0;
+				stepTimer = 0;
 				animatedScore += incrementer;				
 			}
 		} 
 		else
 		{
 			// Runs once, after the count-up ends; with a score of 0 it runs on the first frame.
-			if(!isInterstitialCalled)
+			if(!isCountUpDone)
 			{
-				isInterstitialCalled = true;
+				isCountUpDone = true;
 				if(score > best)
 				{
 					best = score;
