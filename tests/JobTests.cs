@@ -1,4 +1,4 @@
-// One test a job of ../shared/jobs.md, each started as the player starts it.
+// One test for each thing the game does, each started as the player starts it.
 using System;
 using UnityEngine;
 using Xunit;
